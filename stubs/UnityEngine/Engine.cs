@@ -1,0 +1,78 @@
+// Stands in for the Unity engine's player loop: the objects of the open scene, the frame (Start,
+// FixedUpdate, the 2D bodies' step, Update), trigger messages and scene loading.
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using UnityEngine.SceneManagement;
+
+namespace UnityEngine {
+
+	public static class Engine {
+		public static List<GameObject> objects = new List<GameObject> ();
+
+		/// <summary>
+		/// The host builds the scene of a build index; false when it holds no such scene.
+		/// </summary>
+		public static Func<int, bool> build;
+
+		public static int scene;
+
+		public static bool Load (int index) {
+			objects.Clear ();
+			scene = index;
+			SceneManager.loading = -1;
+			return build (index);
+		}
+
+		public static void Frame () {
+			Run (null);
+			Run ("FixedUpdate");
+			foreach (GameObject g in objects.ToArray ()) {
+				Rigidbody2D body = g.GetComponent<Rigidbody2D> ();
+				if (body && g.activeInHierarchy) {
+					g.transform.position = g.transform.position + body.velocity * Time.deltaTime;
+				}
+			}
+			Run ("Update");
+			Input.down.Clear ();
+			if (SceneManager.loading >= 0) {
+				Load (SceneManager.loading);
+			}
+		}
+
+		/// <summary>
+		/// Sends OnTriggerEnter2D or OnTriggerExit2D to the behaviours of an active trigger, with
+		/// other's Collider2D where the method takes one.
+		/// </summary>
+		public static void Trigger (GameObject trigger, GameObject other, bool enter) {
+			if (trigger.activeInHierarchy) {
+				foreach (MonoBehaviour b in trigger.GetComponents<MonoBehaviour> ()) {
+					Call (b, enter ? "OnTriggerEnter2D" : "OnTriggerExit2D", other.GetComponent<Collider2D> ());
+				}
+			}
+		}
+
+		static void Run (string message) {
+			foreach (GameObject g in objects.ToArray ()) {
+				foreach (MonoBehaviour b in g.GetComponents<MonoBehaviour> ()) {
+					if (b.isActiveAndEnabled) {
+						if (!b.started) {
+							b.started = true;
+							Call (b, "Start");
+						}
+						if (message != null) {
+							Call (b, message);
+						}
+					}
+				}
+			}
+		}
+
+		static void Call (MonoBehaviour b, string message, params object[] args) {
+			MethodInfo m = b.GetType ().GetMethod (message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+			if (m != null) {
+				m.Invoke (b, BindingFlags.DoNotWrapExceptions, null, m.GetParameters ().Length == 0 ? null : args, null);
+			}
+		}
+	}
+}
