@@ -52,9 +52,8 @@ public class menuscript : MonoBehaviour {
             theSourceFile.Create();
         }
 		else{
-            // Create returns an open FileStream that is not closed here.
             theSourceFile.Delete();
-            theSourceFile.Create();
+            theSourceFile.Create().Close();
         }
 	}
 
