@@ -1,6 +1,7 @@
 // The scenes of the game as the host builds them in code: each object, its components and each
 // script's inspector fields. Sprites and sounds are blank placeholders; the texts are the
 // example's own.
+using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -58,13 +59,14 @@ public static class Scenes {
 
 	/// <summary>
 	/// A narration of type T with the fields that the narrations share, as the inspector sets
-	/// them; the ones with a Thing get an E prompt of their own.
+	/// them; the ones with a Thing get an E prompt of their own. A narration ends as its last
+	/// entry is added, so each text is held at its end and then closed by a blank entry.
 	/// </summary>
 	static T Say<T> (string name, GameObject parent, bool active, TwilightAnimation player, params string[] text) where T : MonoBehaviour, new () {
 		GameObject g = Obj (name, parent, active);
 		g.AddComponent<AudioSource> ();
 		T say = g.AddComponent<T> ();
-		(string, object)[] fields = { ("pik", pik), ("placetext", narration), ("Exiting", exit), ("Menu", panel), ("MayGo", player), ("text", text), ("pause", new int[0]), ("clear", new int[0]) };
+		(string, object)[] fields = { ("pik", pik), ("placetext", narration), ("Exiting", exit), ("Menu", panel), ("MayGo", player), ("text", text.Append ("").ToArray ()), ("pause", new[] { text.Length }), ("clear", new int[0]) };
 		foreach ((string field, object value) in fields) {
 			typeof (T).GetField (field)?.SetValue (say, value);
 		}
@@ -108,12 +110,14 @@ public static class Scenes {
 		TwilightAnimation player = Player ("Twilight", true, rooms, dark);
 
 		ThinkingNoNeedTwilight opening = Say<ThinkingNoNeedTwilight> ("Opening", null, true, null, "I woke up. ", "It is dark. ", "Where is everyone?");
-		opening.pause = new[] { 2 };
 		helpscript hint = Obj ("HintScript").AddComponent<helpscript> ();
 		hint.TS = opening.gameObject;
 		hint.help = Label ("Hint", null, "E: look, F: flashlight, [ and ]: aim");
 
-		Say<ThinkingScript> ("Thought", rooms [0], true, player, "Cold floor. ", "I need light.");
+		ThinkingScript thought = Say<ThinkingScript> ("Thought", rooms [0], true, player);
+		thought.text = new[] { "Cold floor. ", "So dark.", "", "I need light.", "" };
+		thought.pause = new[] { 2, 4 };
+		thought.clear = new[] { 3 };
 
 		StoryImportantThing photo = Say<StoryImportantThing> ("Photo", rooms [0], true, player, "A photo of us. ", "We were happy.");
 		photo.way = Program.Data + "/scenes.sv";

@@ -42,9 +42,10 @@ namespace UnityEngine {
 
 		/// <summary>
 		/// Sends OnTriggerEnter2D or OnTriggerExit2D to the behaviours of an active trigger, with
-		/// other's Collider2D where the method takes one.
+		/// other's Collider2D where the method takes one; as physics does, after the pending Starts.
 		/// </summary>
 		public static void Trigger (GameObject trigger, GameObject other, bool enter) {
+			Run (null);
 			if (trigger.activeInHierarchy) {
 				foreach (MonoBehaviour b in trigger.GetComponents<MonoBehaviour> ()) {
 					Call (b, enter ? "OnTriggerEnter2D" : "OnTriggerExit2D", other.GetComponent<Collider2D> ());
