@@ -47,13 +47,16 @@ public static class Program {
 		Engine.build = Build;
 		report = "";
 		Engine.Load (scene);
-		return report;
+		return Changes ();
 	}
 
+	/// <summary>
+	/// Builds a loaded scene; what it shows is told in full after the line.
+	/// </summary>
 	static bool Build (int scene) {
 		bool held = Scenes.Build (scene);
 		report += held ? "scene " + scene + " loaded\n" : "scene " + scene + " loaded, which this example does not hold\n";
-		seen = Look ();
+		seen = new Dictionary<string, string> ();
 		return held;
 	}
 
@@ -107,6 +110,15 @@ public static class Program {
 			Engine.Frame ();
 		}
 		Input.Set (new KeyCode[0], new Dictionary<string, float> ());
+		return Changes ();
+	}
+
+	/// <summary>
+	/// What changed since the last line, once the behaviours shown by it have started, as the
+	/// engine starts them before the player can act.
+	/// </summary>
+	static string Changes () {
+		Engine.StartPending ();
 		Dictionary<string, string> now = Look ();
 		foreach (KeyValuePair<string, string> state in now) {
 			string before;

@@ -43,8 +43,8 @@ public static class Scenes {
 		return g;
 	}
 
-	static Text Label (string name, GameObject parent, string text) {
-		Text label = Obj (name, parent).AddComponent<Text> ();
+	static Text Label (string name, GameObject parent, string text, bool active = true) {
+		Text label = Obj (name, parent, active).AddComponent<Text> ();
 		label.text = text;
 		return label;
 	}
@@ -70,7 +70,7 @@ public static class Scenes {
 		foreach ((string field, object value) in fields) {
 			typeof (T).GetField (field)?.SetValue (say, value);
 		}
-		typeof (T).GetField ("Thing")?.SetValue (say, Label (name + "Prompt", null, "E").gameObject);
+		typeof (T).GetField ("Thing")?.SetValue (say, Label (name + "Prompt", null, "E", false).gameObject);
 		return say;
 	}
 
@@ -89,7 +89,7 @@ public static class Scenes {
 		walk.Steps = new[] { new AudioClip ("step1"), new AudioClip ("step2") };
 		fonarscript fonar = g.AddComponent<fonarscript> ();
 		fonar.SR = new[] { figure, figure };
-		fonar.Light = new[] { Sprite (name + " light 1", g), Sprite (name + " light 2", g) };
+		fonar.Light = new[] { Sprite (name + " light 1", g, false), Sprite (name + " light 2", g, false) };
 		fonar.Dark = dark;
 		fonar.Rooms = rooms;
 		fonar.click = new AudioClip ("click");
@@ -122,7 +122,7 @@ public static class Scenes {
 		StoryImportantThing photo = Say<StoryImportantThing> ("Photo", rooms [0], true, player, "A photo of us. ", "We were happy.");
 		photo.way = Program.Data + "/scenes.sv";
 		photo.number = "1";
-		photo.Ask = Label ("KeepPrompt", null, "Keep the photo? Return / Escape").gameObject;
+		photo.Ask = Label ("KeepPrompt", null, "Keep the photo? Return / Escape", false).gameObject;
 		photo.OriginalThing = Sprite ("PhotoOnTable", rooms [0]);
 
 		TVScript tv = Obj ("TVWatch", rooms [0]).AddComponent<TVScript> ();
@@ -160,7 +160,7 @@ public static class Scenes {
 		change.OldKomment = Say<FindingThingScript> ("Mirror", rooms [1], true, player, "Wet ", "and cold.");
 		change.NewKomment = Say<FindingThingScript> ("MirrorAfter", rooms [1], false, second, "Much ", "better.");
 		change.Think = Say<ThinkingNoNeedTwilight> ("AfterChange", null, false, null, "Warm ", "at last.").gameObject;
-		change.Animation = Sprite ("Changing");
+		change.Animation = Sprite ("Changing", null, false);
 		change.Twilight = new[] { player.gameObject };
 		change.NewTwilight = new[] { second.gameObject };
 		change.timer = 1;

@@ -41,11 +41,18 @@ namespace UnityEngine {
 		}
 
 		/// <summary>
+		/// Starts the behaviours that have not started: the engine does so before it hands on
+		/// input, trigger messages or a frame.
+		/// </summary>
+		public static void StartPending () {
+			Run (null);
+		}
+
+		/// <summary>
 		/// Sends OnTriggerEnter2D or OnTriggerExit2D to the behaviours of an active trigger, with
-		/// other's Collider2D where the method takes one; as physics does, after the pending Starts.
+		/// other's Collider2D where the method takes one.
 		/// </summary>
 		public static void Trigger (GameObject trigger, GameObject other, bool enter) {
-			Run (null);
 			if (trigger.activeInHierarchy) {
 				foreach (MonoBehaviour b in trigger.GetComponents<MonoBehaviour> ()) {
 					Call (b, enter ? "OnTriggerEnter2D" : "OnTriggerExit2D", other.GetComponent<Collider2D> ());
