@@ -53,11 +53,9 @@ public static class Program {
 	/// <summary>
 	/// Builds a loaded scene; what it shows is told in full after the line.
 	/// </summary>
-	static bool Build (int scene) {
-		bool held = Scenes.Build (scene);
-		report += held ? "scene " + scene + " loaded\n" : "scene " + scene + " loaded, which this example does not hold\n";
+	static void Build (int scene) {
+		report += Scenes.Build (scene) ? "scene " + scene + " loaded\n" : "scene " + scene + " loaded, which this example does not hold\n";
 		seen = new Dictionary<string, string> ();
-		return held;
 	}
 
 	public static GameObject Find (string name) {

@@ -11,17 +11,14 @@ namespace UnityEngine {
 		public static List<GameObject> objects = new List<GameObject> ();
 
 		/// <summary>
-		/// The host builds the scene of a build index; false when it holds no such scene.
+		/// The host builds the scene of a build index.
 		/// </summary>
-		public static Func<int, bool> build;
+		public static Action<int> build;
 
-		public static int scene;
-
-		public static bool Load (int index) {
+		public static void Load (int index) {
 			objects.Clear ();
-			scene = index;
 			SceneManager.loading = -1;
-			return build (index);
+			build (index);
 		}
 
 		public static void Frame () {
