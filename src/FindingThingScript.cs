@@ -147,9 +147,13 @@ public class FindingThingScript : MonoBehaviour {
 
 				} else {
 
-					// Skip mode: up to the next pause index beyond i, one entry a frame without
-					// sound.
+					// Skip mode: up to the next pause index beyond i, or the end when none is left,
+					// one entry a frame without sound.
 					if (timer > 0) {
+
+						paused = text.Length;
+
+						timer = 0f;
 
 						for (j = 0; j < pause.Length; j++) {
 

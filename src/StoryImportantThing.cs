@@ -302,10 +302,13 @@ public class StoryImportantThing : MonoBehaviour {
 				} else {
 
 					// Skip mode: timer is still 1 on the first frame after the click. That frame
-					// finds the next pause index beyond i, and entries then appear one per frame
-					// without sound. If no pause index lies beyond i, paused keeps its previous
-					// value.
+					// finds the next pause index beyond i, or the end when none lies beyond it, and
+					// entries then appear one per frame without sound.
 					if (timer > 0) {
+
+						paused = text.Length;
+
+						timer = 0f;
 
 						for (j = 0; j < pause.Length; j++) {
 

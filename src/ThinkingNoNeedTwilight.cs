@@ -167,8 +167,12 @@ public class ThinkingNoNeedTwilight : MonoBehaviour {
 			} else {
 
 				// Skip mode appends entries one per frame without sound, up to the next pause
-				// index beyond i. paused keeps its old value when none is left.
+				// index beyond i, or to the end when none is left.
 				if (timer > 0) {
+
+					paused = text.Length;
+
+					timer = 0f;
 
 					for (j = 0; j < pause.Length; j++) {
 

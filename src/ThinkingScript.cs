@@ -166,8 +166,13 @@ public class ThinkingScript : MonoBehaviour {
 				} else {
 
 					// After a click, the first frame (timer still 1) picks the next pause index
-					// beyond i. Entries then come one per frame without sound until it.
+					// beyond i, or the end when none is left. Entries then come one per frame
+					// without sound until it.
 					if (timer > 0) {
+
+						paused = text.Length;
+
+						timer = 0f;
 
 						for (j = 0; j < pause.Length; j++) {
 

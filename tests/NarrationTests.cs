@@ -44,6 +44,21 @@ public class NarrationTests : Play {
 		Assert.Contains ("Thought hidden", Lines ("Space"));
 	}
 
+	[Theory]
+	[InlineData ("Opening")]
+	[InlineData ("Thought", "200", "enter Thought")]
+	[InlineData ("Photo", "200", "enter Photo", "E")]
+	[InlineData ("TV", "200", "enter TV", "E")]
+	public void SkipWithNoPauseLeftRunsToTheEnd (string name, params string[] start) {
+		Program.Open (2);
+		foreach (MonoBehaviour say in Program.Find (name).GetComponents<MonoBehaviour> ()) {
+			say.GetType ().GetField ("pause")?.SetValue (say, new int[0]);
+		}
+		Lines (start);
+		Lines ("Space", "10");
+		Assert.False (Narration.enabled);
+	}
+
 	[Fact]
 	public void OpeningTypesAtOnceWithoutHoldingThePlayer () {
 		Run (2, "");
