@@ -158,9 +158,8 @@ public class StoryImportantThing : MonoBehaviour {
 		}
 
 
-		// Contains matches substrings, so a number that appears inside one already stored counts
-		// as stored.
-		if (OldInfo.Contains (number.ToString()) == false) {
+		// Each stored number is followed by a space, so a number counts as stored only as a whole.
+		if ((" " + OldInfo).Contains (" " + number.ToString() + " ") == false) {
 	
 			byte[] write = new byte[MainBook.Length];
 

@@ -1,3 +1,4 @@
+using System.IO;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -93,6 +94,9 @@ public class NarrationTests : Play {
 		Assert.True (Player.maygo);
 		Run (2, "enter Photo", "E", "200", "Return");
 		Assert.Equal ("1 ", SaveFile ());
+		File.WriteAllText (Save, "12 ");
+		Run (2, "enter Photo", "E", "200", "Return");
+		Assert.Equal ("12 1 ", SaveFile ());
 	}
 
 	[Fact]
