@@ -61,6 +61,9 @@ public class FindingThingScript : MonoBehaviour {
 			if (PlayerPrefs.GetInt ("pik") == 0) {
 
 				audi.volume = 0f;
+			} else if (PlayerPrefs.HasKey ("SoundVolume")) {
+
+				audi.volume = PlayerPrefs.GetFloat ("SoundVolume");
 			}
 
 		} else {

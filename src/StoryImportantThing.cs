@@ -82,6 +82,9 @@ public class StoryImportantThing : MonoBehaviour {
 			if(PlayerPrefs.GetInt("pik") == 0) {
 
 				audi.volume = 0f;
+			} else if (PlayerPrefs.HasKey ("SoundVolume")) {
+
+				audi.volume = PlayerPrefs.GetFloat ("SoundVolume");
 			}
 
 

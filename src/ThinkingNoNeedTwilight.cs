@@ -64,6 +64,9 @@ public class ThinkingNoNeedTwilight : MonoBehaviour {
 			if(PlayerPrefs.GetInt("pik") == 0) {
 
 				audi.volume = 0f;
+			} else if (PlayerPrefs.HasKey ("SoundVolume")) {
+
+				audi.volume = PlayerPrefs.GetFloat ("SoundVolume");
 			}
 
 

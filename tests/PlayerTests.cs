@@ -54,7 +54,7 @@ public class PlayerTests : Play {
 	[Theory]
 	[InlineData (0, null, 0f, 1f)]
 	[InlineData (null, 0.5f, 0.5f, 0.5f)]
-	[InlineData (1, 0.5f, 1f, 0.5f)]
+	[InlineData (1, 0.5f, 0.5f, 0.5f)]
 	public void PikAndSoundVolumeSetTheVolumes (int? pik, float? sound, float narration, float steps) {
 		if (pik.HasValue) {
 			PlayerPrefs.SetInt ("pik", pik.Value);
