@@ -162,11 +162,9 @@ public class StoryImportantThing : MonoBehaviour {
 
 
 		// Each stored number is followed by a space, so a number counts as stored only as a whole.
-		if ((" " + OldInfo).Contains (" " + number.ToString() + " ") == false) {
+		if ((" " + OldInfo).Contains (" " + number + " ") == false) {
 	
-			byte[] write = new byte[MainBook.Length];
-
-			write = Encoding.UTF8.GetBytes (number + " ");
+			byte[] write = Encoding.UTF8.GetBytes (number + " ");
 
 			MainBook.Write (write, 0, write.Length);
 
