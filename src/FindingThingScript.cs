@@ -35,7 +35,7 @@ public class FindingThingScript : MonoBehaviour {
 
 	public bool finished;
 
-	bool clats;
+	bool skipping;
 
 	int i = 0;
 	int j = 0;
@@ -109,7 +109,7 @@ public class FindingThingScript : MonoBehaviour {
 
 				MayGo.maygo = false;
 
-				if (clats == false) {
+				if (skipping == false) {
 
 					if (timer > 0) {
 
@@ -189,9 +189,9 @@ public class FindingThingScript : MonoBehaviour {
 
 				if (Input.GetKeyDown (KeyCode.Space) == true || Input.GetMouseButtonDown (0) == true) {
 
-					if (clats == false) {
+					if (skipping == false) {
 
-						clats = true;
+						skipping = true;
 
 						timer = 1;
 
@@ -201,7 +201,7 @@ public class FindingThingScript : MonoBehaviour {
 
 					} else if (timer == 0) {
 
-						clats = false;
+						skipping = false;
 					}
 				}
 

@@ -56,7 +56,7 @@ public class StoryImportantThing : MonoBehaviour {
 	public bool starting;
 
 
-	bool clats;
+	bool skipping;
 
 	int i = 0;
 	int j = 0;
@@ -245,7 +245,7 @@ public class StoryImportantThing : MonoBehaviour {
 
 
 
-				if (clats == false) {
+				if (skipping == false) {
 
 
 					if (timer > 0) {
@@ -371,9 +371,9 @@ public class StoryImportantThing : MonoBehaviour {
 				// the search has reset timer to 0.
 				if (Input.GetKeyDown (KeyCode.Space) == true || Input.GetMouseButtonDown (0) == true) {
 
-					if (clats == false) {
+					if (skipping == false) {
 
-						clats = true;
+						skipping = true;
 
 						timer = 1;
 
@@ -387,9 +387,9 @@ public class StoryImportantThing : MonoBehaviour {
 
 				if (Input.GetKeyDown (KeyCode.Space) == true || Input.GetMouseButtonDown (0) == true) {
 
-					if (timer == 0 && clats == true) {
+					if (timer == 0 && skipping == true) {
 
-						clats = false;
+						skipping = false;
 
 
 					}

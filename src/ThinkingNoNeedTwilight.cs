@@ -37,7 +37,7 @@ public class ThinkingNoNeedTwilight : MonoBehaviour {
 	public bool DontUseSpace;
 
 
-	bool clats;
+	bool skipping;
 
 	[HideInInspector]public int i = 0;
 	int j = 0;
@@ -100,7 +100,7 @@ public class ThinkingNoNeedTwilight : MonoBehaviour {
 
 
 
-			if (clats == false) {
+			if (skipping == false) {
 
 
 				if (timer > 0) {
@@ -231,9 +231,9 @@ public class ThinkingNoNeedTwilight : MonoBehaviour {
 			if (DontUseSpace == false) {
 				if (Input.GetKeyDown (KeyCode.Space) == true || Input.GetMouseButtonDown (0) == true) {
 
-					if (clats == false) {
+					if (skipping == false) {
 
-						clats = true;
+						skipping = true;
 
 						timer = 1;
 
@@ -251,9 +251,9 @@ public class ThinkingNoNeedTwilight : MonoBehaviour {
 			if (DontUseSpace == false) {
 				if (Input.GetKeyDown (KeyCode.Space) == true || Input.GetMouseButtonDown (0) == true) {
 
-					if (timer == 0 && clats == true) {
+					if (timer == 0 && skipping == true) {
 
-						clats = false;
+						skipping = false;
 
 
 					}

@@ -37,7 +37,7 @@ public class ThinkingScript : MonoBehaviour {
 	public bool finished;
 
 
-	bool clats;
+	bool skipping;
 
 	[HideInInspector]public int i = 0;
 	int j = 0;
@@ -113,7 +113,7 @@ public class ThinkingScript : MonoBehaviour {
 
 
 
-				if (clats == false) {
+				if (skipping == false) {
 
 
 					if (timer > 0) {
@@ -228,9 +228,9 @@ public class ThinkingScript : MonoBehaviour {
 				// mode. Only a later click, after timer drops to 0, returns to typing.
 				if (Input.GetKeyDown (KeyCode.Space) == true || Input.GetMouseButtonDown (0) == true) {
 
-					if (clats == false) {
+					if (skipping == false) {
 
-						clats = true;
+						skipping = true;
 
 						timer = 1;
 
@@ -242,9 +242,9 @@ public class ThinkingScript : MonoBehaviour {
 
 				if (Input.GetKeyDown (KeyCode.Space) == true || Input.GetMouseButtonDown (0) == true) {
 
-					if (timer == 0 && clats == true) {
+					if (timer == 0 && skipping == true) {
 
-						clats = false;
+						skipping = false;
 
 
 					}
